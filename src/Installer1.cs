@@ -48,9 +48,7 @@ namespace InstCustomAct
             // 移除环境变量
             string str = System.Environment.GetEnvironmentVariable("Path", System.EnvironmentVariableTarget.Machine);
             string propValue = Context.Parameters["UnInstallPath"];
-            // This only removes the folder when it is preceded by ";". A folder that sits first in
-            // the Path stays in place.
-            str = str.Replace(";" + propValue, "");
+            str = (";" + str).Replace(";" + propValue, "").TrimStart(';');
 
             System.Environment.SetEnvironmentVariable("Path", str, System.EnvironmentVariableTarget.Machine);
         }

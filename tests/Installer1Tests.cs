@@ -26,6 +26,7 @@ namespace InstCustomAct
         public void UninstallTakesTheFolderOut()
         {
             Assert.Equal("/a;/b", Run("/a;/x;/b", "/u", "/UnInstallPath=/x"));
+            Assert.Equal("/b", Run("/x;/b", "/u", "/UnInstallPath=/x"));
         }
     }
 }
