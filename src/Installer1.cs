@@ -21,24 +21,24 @@ namespace InstCustomAct
         {
             base.Install(stateSaver);
 
-            string str = System.Environment.GetEnvironmentVariable("Path", System.EnvironmentVariableTarget.Machine);
+            string path = System.Environment.GetEnvironmentVariable("Path", System.EnvironmentVariableTarget.Machine);
             string propValue = Context.Parameters["InstallPath"];
             // If the machine Path is unset, it becomes just the install folder. If the Path
             // already mentions the toolkit anywhere (case-insensitive), it is written back
             // unchanged, so reinstalling adds no duplicate.
-            if (str == null)
-                str = propValue;
-            else if (str.IndexOf("MapFanSDK",System.StringComparison.CurrentCultureIgnoreCase) < 0)
+            if (path == null)
+                path = propValue;
+            else if (path.IndexOf("MapFanSDK",System.StringComparison.CurrentCultureIgnoreCase) < 0)
             {
                 // Adds a separator only when one is missing. For example, "C:\a" becomes "C:\a;X",
                 // while "C:\a;" becomes "C:\a;X".
-                if (str.EndsWith(";"))
-                    str += propValue;
+                if (path.EndsWith(";"))
+                    path += propValue;
                 else
-                    str = str + ";" + propValue;
+                    path = path + ";" + propValue;
             }
 
-            System.Environment.SetEnvironmentVariable("Path", str, System.EnvironmentVariableTarget.Machine);
+            System.Environment.SetEnvironmentVariable("Path", path, System.EnvironmentVariableTarget.Machine);
         }
 
         public override void Uninstall(IDictionary savedState)
@@ -46,11 +46,11 @@ namespace InstCustomAct
             base.Uninstall(savedState);
             
             // 移除环境变量
-            string str = System.Environment.GetEnvironmentVariable("Path", System.EnvironmentVariableTarget.Machine);
+            string path = System.Environment.GetEnvironmentVariable("Path", System.EnvironmentVariableTarget.Machine);
             string propValue = Context.Parameters["UnInstallPath"];
-            str = (";" + str).Replace(";" + propValue, "").TrimStart(';');
+            path = (";" + path).Replace(";" + propValue, "").TrimStart(';');
 
-            System.Environment.SetEnvironmentVariable("Path", str, System.EnvironmentVariableTarget.Machine);
+            System.Environment.SetEnvironmentVariable("Path", path, System.EnvironmentVariableTarget.Machine);
         }
 
         protected override void Dispose(bool disposing)
